@@ -161,49 +161,49 @@ namespace PrijemMaterialu
 
                     // Looks for a tag opener only within the characters still counted for this
                     // line.
-                    index3 = txt.IndexOf('[', index3, pocetZnakuNaRadku[index]);
+                    index3 = txt.IndexOf('[', index3, Math.Min(pocetZnakuNaRadku[index], txt.Length - index3));
                     if (index3 >= 0)
                     {
                         #region hledani tagu
                         // The count of 5 gives a window starting at the bracket, so a match here
                         // begins at index3 or a character or two after it.
-                        if ((radekIndex = txt.IndexOf("[b]", index3, 5)) >= 0)
+                        if ((radekIndex = Hledej(txt, "[b]", index3, 5)) >= 0)
                         {
                             nasel = true;
                             isBold = true;
                             tagIndex = 3;
                         }
-                        else if ((radekIndex = txt.IndexOf("[i]", index3, 5)) >= 0)
+                        else if ((radekIndex = Hledej(txt, "[i]", index3, 5)) >= 0)
                         {
                             nasel = true;
                             isItalic = true;
                             tagIndex = 3;
                         }
-                        else if ((radekIndex = txt.IndexOf("[u]", index3, 5)) >= 0)
+                        else if ((radekIndex = Hledej(txt, "[u]", index3, 5)) >= 0)
                         {
                             nasel = true;
                             isUnderline = true;
                             tagIndex = 3;
                         }
-                        else if ((radekIndex = txt.IndexOf("[/b]", index3, 4)) >= 0)
+                        else if ((radekIndex = Hledej(txt, "[/b]", index3, 4)) >= 0)
                         {
                             nasel = true;
                             isBold = false;
                             tagIndex = 4;
                         }
-                        else if ((radekIndex = txt.IndexOf("[/i]", index3, 4)) >= 0)
+                        else if ((radekIndex = Hledej(txt, "[/i]", index3, 4)) >= 0)
                         {
                             nasel = true;
                             isItalic = false;
                             tagIndex = 4;
                         }
-                        else if ((radekIndex = txt.IndexOf("[/u]", index3, 4)) >= 0)
+                        else if ((radekIndex = Hledej(txt, "[/u]", index3, 4)) >= 0)
                         {
                             nasel = true;
                             isUnderline = false;
                             tagIndex = 4;
                         }
-                        else if ((radekIndex = txt.IndexOf("[color=", index3, 7)) >= 0) //barva
+                        else if ((radekIndex = Hledej(txt, "[color=", index3, 7)) >= 0) //barva
                         {
                             nasel = true;
                             isColor = true;
@@ -214,7 +214,7 @@ namespace PrijemMaterialu
                             color = txt.Substring(i, j - i);
                             tagIndex = j - i + 9;
                         }
-                        else if ((radekIndex = txt.IndexOf("[url=", index3, 5)) >= 0) //url
+                        else if ((radekIndex = Hledej(txt, "[url=", index3, 5)) >= 0) //url
                         {
                             nasel = true;
                             isUrl = true;
@@ -224,13 +224,13 @@ namespace PrijemMaterialu
                             // For "[url=x/]" the tag length is 1 + 7 = 8 characters.
                             tagIndex = j - i + 7;
                         }
-                        else if ((radekIndex = txt.IndexOf("[/color]", index3, 8)) >= 0) //konec barvy
+                        else if ((radekIndex = Hledej(txt, "[/color]", index3, 8)) >= 0) //konec barvy
                         {
                             nasel = true;
                             isColor = false;
                             tagIndex = 8;
                         }
-                        else if ((radekIndex = txt.IndexOf("[/url]", index3, 6)) >= 0) //konec url
+                        else if ((radekIndex = Hledej(txt, "[/url]", index3, 6)) >= 0) //konec url
                         {
                             nasel = true;
                             isUrl = false;
@@ -332,6 +332,14 @@ namespace PrijemMaterialu
                 }
                 y += 14;
             }
+        }
+
+        /// <summary>
+        /// Looks for a tag within count characters from start, never past the end of the text.
+        /// </summary>
+        private static int Hledej(string txt, string tag, int start, int count)
+        {
+            return txt.IndexOf(tag, start, Math.Min(count, txt.Length - start));
         }
 
         /// <summary>
