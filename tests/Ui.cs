@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -50,9 +54,9 @@ namespace PrijemMaterialu.Tests
         /// Once a window with the given caption is open (a modal one keeps pumping this thread),
         /// does what is asked with it, once. The returned list holds the windows it handled.
         /// </summary>
-        public static System.Collections.Generic.List<Form> Odpovez(string titulek, Action<Form> akce)
+        public static List<Form> Odpovez(string titulek, Action<Form> akce)
         {
-            var hotove = new System.Collections.Generic.List<Form>();
+            var hotove = new List<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -68,11 +72,36 @@ namespace PrijemMaterialu.Tests
 
         public static void Klikni(Form okno, string tlacitko)
         {
-            Button b = VsechnyOvladace(okno).OfType<Button>().First(x => x.Text == tlacitko);
-            b.PerformClick();
+            VsechnyOvladace(okno).OfType<Button>().First(x => x.Text == tlacitko).PerformClick();
         }
 
-        public static System.Collections.Generic.IEnumerable<Control> VsechnyOvladace(Control c)
+        /// <summary>Calls a protected or private method, throwing what it throws.</summary>
+        public static void Zavolej(object o, string metoda, params object[] argumenty)
+        {
+            Type typ = o.GetType();
+            MethodInfo m = null;
+            for (; m == null; typ = typ.BaseType)
+                m = typ.GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            try { m.Invoke(o, argumenty); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+        }
+
+        /// <summary>Deletes what the program keeps beside its executable and closes its windows.</summary>
+        public static void Uklid()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            typeof(FileOpen).GetField("form", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            File.Delete(Cesta("Setup.xml"));
+            File.Delete(Cesta("Log.txt"));
+            if (Directory.Exists(Cesta("Temp"))) Directory.Delete(Cesta("Temp"), true);
+        }
+
+        public static string Cesta(string jmeno)
+        {
+            return Path.Combine(Application.StartupPath, jmeno);
+        }
+
+        public static IEnumerable<Control> VsechnyOvladace(Control c)
         {
             foreach (Control d in c.Controls)
             {
@@ -83,8 +112,7 @@ namespace PrijemMaterialu.Tests
 
         public static T Pole<T>(object o, string nazev)
         {
-            return (T)o.GetType().GetField(nazev, System.Reflection.BindingFlags.NonPublic
-                | System.Reflection.BindingFlags.Instance).GetValue(o);
+            return (T)o.GetType().GetField(nazev, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using PrijemMaterialu.brasanex;
 
@@ -48,50 +49,84 @@ namespace PrijemMaterialu
 
         private void service_GetCurentSemestrCompleted(object sender, GetCurentSemestrCompletedEventArgs e)
         {
-            // Reading Result throws when the call failed, and Program.Main reports the cause.
-            Setup.AktualniSemestr = e.Result;
-            service.GetPredmetyAsync(Setup.AktualniSemestr);
+            try
+            {
+                // Reading Result throws when the call failed, and Program.Main reports the cause.
+                Setup.AktualniSemestr = e.Result;
+                service.GetPredmetyAsync(Setup.AktualniSemestr);
+            }
+            catch (Exception chyba) { Ohlas(chyba); }
         }
 
         private void service_GetPredmetyCompleted(object sender, GetPredmetyCompletedEventArgs e)
         {
-            if (e.Error != null)
-                throw new PredmetyLoadException("Nepodařilo se načíst předměty.", e.Error);
-
-            Boolean novySeznam;
-            if (Setup.VybranePredmety == null)
+            try
             {
-                Setup.VybranePredmety = new PredmetCollection();
-                Setup.VybranePredmety.NovePredmety(e.Result);
-                novySeznam = true;
-            }
-            else novySeznam = !Setup.OverPredmety(e.Result);
+                if (e.Error != null)
+                    throw new PredmetyLoadException("Nepodařilo se načíst předměty.", e.Error);
 
-            if (novySeznam || Setup.FirstStart)
-            {
-                VyberPredmetu();
-                Setup.FirstStart = false;
+                Boolean novySeznam;
+                if (Setup.VybranePredmety == null)
+                {
+                    Setup.VybranePredmety = new PredmetCollection();
+                    Setup.VybranePredmety.NovePredmety(e.Result);
+                    novySeznam = true;
+                }
+                else novySeznam = !Setup.OverPredmety(e.Result);
+
+                if (novySeznam || Setup.FirstStart)
+                {
+                    VyberPredmetu();
+                    Setup.FirstStart = false;
+                }
+                service.GetMaterialyAsync(Setup.AktualniSemestr);
             }
-            service.GetMaterialyAsync(Setup.AktualniSemestr);
+            catch (Exception chyba) { Ohlas(chyba); }
         }
 
         private void service_GetMaterialyCompleted(object sender, GetMaterialyCompletedEventArgs e)
         {
-            materialy = e.Result;
-            ZobrazMaterialy();
-            // The notices are asked for once the materials are in, so only one call is under way.
-            service.GetSdeleniAsync();
+            try
+            {
+                materialy = e.Result;
+                ZobrazMaterialy();
+                // The notices are asked for once the materials are in, so only one call is under
+                // way.
+                service.GetSdeleniAsync();
+            }
+            catch (Exception chyba) { Ohlas(chyba); }
         }
 
         private void service_GetSdeleniCompleted(object sender, GetSdeleniCompletedEventArgs e)
         {
-            DataTable sdeleni = e.Result;
-            panelSdeleni.Controls.Clear();
-            foreach (DataRow row in sdeleni.Rows)
+            try
             {
-                panelSdeleni.AddSdeleni(row["Sdeleni"].ToString(), row["Predmet"].ToString(),
-                    (DateTime)row["CasUkonceni"], (DateTime)row["Datum"] > Setup.PosledniZobrazeniSdeleni);
+                DataTable sdeleni = e.Result;
+                panelSdeleni.Controls.Clear();
+                foreach (DataRow row in sdeleni.Rows)
+                {
+                    panelSdeleni.AddSdeleni(row["Sdeleni"].ToString(), row["Predmet"].ToString(),
+                        (DateTime)row["CasUkonceni"], (DateTime)row["Datum"] > Setup.PosledniZobrazeniSdeleni);
+                }
             }
+            catch (Exception chyba) { Ohlas(chyba); }
+        }
+
+        /// <summary>
+        /// A completed call's handler runs from a posted callback, whose exceptions Mono keeps to
+        /// itself. The exception is thrown again from a timer tick inside the message loop, so
+        /// that it leaves Application.Run and Program.Main reports it.
+        /// </summary>
+        private void Ohlas(Exception chyba)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 1;
+            timer.Tick += delegate
+            {
+                timer.Dispose();
+                ExceptionDispatchInfo.Capture(chyba).Throw();
+            };
+            timer.Start();
         }
 
         private void ZobrazMaterialy()

@@ -1,5 +1,5 @@
 // Stand-in for the school's brasanex web service: SOAP 1.1 at /Service.asmx, files at /materialy/.
-// Usage: dotnet Brasanex.dll --urls http://127.0.0.1:8741 [--data data.xml] [--materialy folder]
+// Usage: dotnet Brasanex.dll --urls http://127.0.0.1:8741 [--data data.xml]
 using System.Data;
 using System.ServiceModel;
 using System.Xml;
@@ -13,7 +13,7 @@ builder.Services.AddHttpContextAccessor();
 builder.Services.AddScoped<Service>();
 var app = builder.Build();
 Service.DataPath = Path.GetFullPath(app.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.xml"));
-var materialy = Path.GetFullPath(app.Configuration["materialy"] ?? Path.Combine(AppContext.BaseDirectory, "materialy"));
+var materialy = Path.Combine(AppContext.BaseDirectory, "materialy");
 app.UseStaticFiles(new StaticFileOptions
 {
     FileProvider = new PhysicalFileProvider(materialy),
