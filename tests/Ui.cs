@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -94,6 +95,12 @@ namespace PrijemMaterialu.Tests
             File.Delete(Cesta("Setup.xml"));
             File.Delete(Cesta("Log.txt"));
             if (Directory.Exists(Cesta("Temp"))) Directory.Delete(Cesta("Temp"), true);
+        }
+
+        /// <summary>A file of this repository.</summary>
+        public static string Koren(string soubor, [CallerFilePath] string tento = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(tento)), soubor);
         }
 
         public static string Cesta(string jmeno)
