@@ -8,11 +8,12 @@ export MONO_IOMAP=all
 # Mono's registry lacks the Run key that Windows always has (Setup.SetStartWithWindows opens it).
 mkdir -p /etc/mono/registry/LocalMachine/software/microsoft/windows/currentversion/run
 pids=()
-trap 'kill "${pids[@]}" 2>/dev/null || true' EXIT
+trap 'kill "${pids[@]}" 2>/dev/null; wait' EXIT
 
 stand_in() {
   dotnet build -c Release -v q stubs/brasanex
-  dotnet stubs/brasanex/bin/Release/net10.0/Brasanex.dll --urls "http://127.0.0.1:$PORT" --data "$1" &
+  dotnet stubs/brasanex/bin/Release/net10.0/Brasanex.dll --urls "http://127.0.0.1:$PORT" --data "$1" \
+    --Logging:LogLevel:Default=Warning &
   pids+=($!)
   for _ in $(seq 100); do (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null && return; sleep 0.2; done
   echo "the brasanex stand-in did not start" >&2; exit 1
