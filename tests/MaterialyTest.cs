@@ -147,6 +147,8 @@ namespace PrijemMaterialu.Tests
             Ui.Zavolej(info.Controls[0], "OnClick", EventArgs.Empty);
             Ui.Zavolej(info.Controls[1], "OnClick", EventArgs.Empty);
             Assert.Equal(new[] { false, true }, info.Controls.Cast<FileOpen.InfoOpenFile>().Select(r => r.IsActive));
+            // A double click opens the file in the shell, which Mono here refuses (host limit).
+            Assert.Throws<Win32Exception>(() => Ui.Zavolej(info.Controls[1], "OnDoubleClick", EventArgs.Empty));
 
             // Smazat on a row asks first; Aktualizovat reads the folder again.
             Ui.Odpovez("Mazání souboru", f => Ui.Klikni(f, "Yes"));
