@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace PrijemMaterialu.Tests
@@ -87,7 +88,10 @@ namespace PrijemMaterialu.Tests
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
 
-        /// <summary>Deletes what the program keeps beside its executable and closes its windows.</summary>
+        /// <summary>
+        /// Deletes what the program keeps beside its executable and its Run value in the registry,
+        /// and closes its windows.
+        /// </summary>
         public static void Uklid()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
@@ -95,6 +99,8 @@ namespace PrijemMaterialu.Tests
             File.Delete(Cesta("Setup.xml"));
             File.Delete(Cesta("Log.txt"));
             if (Directory.Exists(Cesta("Temp"))) Directory.Delete(Cesta("Temp"), true);
+            using (RegistryKey run = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                run.DeleteValue("PrijemMaterialu", false);
         }
 
         /// <summary>A file of this repository.</summary>
