@@ -99,6 +99,14 @@ namespace PrijemMaterialu.Tests
             Assert.Equal(DateTime.MaxValue.Date, Ui.Pole<DateTime>(sdeleni[1], "casUkonceni").Date);
             Assert.NotEqual(Nova, sdeleni[0].BackColor);
             Assert.Equal(Nova, sdeleni[1].BackColor);
+            sdeleni[1].IsNew = false;
+            Assert.False(sdeleni[1].IsNew);
+            Assert.Equal(SystemColors.Window, sdeleni[1].BackColor);
+            // A notice of more than 50 lines, and one whose first word is wider than a line.
+            PanelSdeleni dlouhe = new PanelSdeleni(string.Concat(Enumerable.Repeat("slovo ", 1000)), "all", DateTime.MaxValue, false);
+            Assert.True(Ui.Pole<int[]>(dlouhe, "radku").Length > 50);
+            PanelSdeleni siroke = new PanelSdeleni(new string('x', 200) + " konec", "all", DateTime.MaxValue, false);
+            Assert.Equal(new[] { 201, 5 }, Ui.Pole<int[]>(siroke, "radku"));
             using (Bitmap bmp = new Bitmap(700, 100))
             using (Graphics g = Graphics.FromImage(bmp))
             {
@@ -189,6 +197,12 @@ namespace PrijemMaterialu.Tests
         [Fact]
         public void Zavreni_UlozeNastaveniADalsiStartJeNacte() => Ui.Spust(() =>
         {
+            // A first start closed before the subjects load still writes its settings.
+            Setup.VybranePredmety = null;
+            Setup.Load();
+            Setup.Save();
+            Assert.True(File.Exists(Ui.Cesta("Setup.xml")));
+
             Predmet fyzika = Predmet("Fyzika", false);
             fyzika.Zkouska = false;
             Nastaveni(Predmet("Matematika", true), fyzika);
@@ -219,15 +233,21 @@ namespace PrijemMaterialu.Tests
             Nastaveni(Predmet("Matematika", true), Predmet("Fyzika", true));
             Form1 form = Otevri();
             ToolStripMenuItem polozka = Ui.Pole<ToolStripMenuItem>(form, "menuItemSpoustetSWindows");
-            RegistryKey run = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
+            // Opened anew for each look: under Mono, closing a key makes other open keys of the
+            // same name read nothing.
+            Func<object> hodnota = () =>
+            {
+                using (RegistryKey run = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                    return run.GetValue("PrijemMaterialu");
+            };
 
             Menu(form, "menuItemSpoustetSWindows");
             Assert.True(polozka.Checked);
-            Assert.Equal(Application.StartupPath + "\\PrijemMaterialu.exe", run.GetValue("PrijemMaterialu"));
+            Assert.Equal(Application.StartupPath + "\\PrijemMaterialu.exe", hodnota());
 
             Menu(form, "menuItemSpoustetSWindows");
             Assert.False(polozka.Checked);
-            Assert.Null(run.GetValue("PrijemMaterialu"));
+            Assert.Null(hodnota());
         });
 
         [Fact]

@@ -159,6 +159,15 @@ namespace PrijemMaterialu.Tests
             Ui.Klikni(okno, "Aktualizovat");
             Assert.Equal(2, info.Controls.Count);
 
+            // A row whose file can't be deleted (here a folder stands in its place) is reported.
+            File.Delete(Ui.Cesta("Temp/dalsi.txt"));
+            Directory.CreateDirectory(Ui.Cesta("Temp/dalsi.txt"));
+            var chyba = Ui.Odpovez("Chyba mazání", f => Ui.Klikni(f, "OK"));
+            Ui.Odpovez("Mazání souboru", f => Ui.Klikni(f, "Yes"));
+            KlikniOdkaz(Ui.Pole<LinkLabel>(info.Controls[0], "link"), 1);
+            Assert.Single(chyba);
+            Assert.Single(info.Controls);
+
             var hlaseni = Ui.Odpovez("Úspěšné odstranění", f => Ui.Klikni(f, "OK"));
             Ui.Klikni(okno, "Smazat soubory");
             Assert.Single(hlaseni);

@@ -11,6 +11,9 @@ public class IconsFiles
     [DllImport("Shell32.dll", EntryPoint = "ExtractIcon")]
     private static extern nint ExtractIcon(nint hinst, string file, int index);
 
+    [DllImport("User32.dll", EntryPoint = "DestroyIcon")]
+    private static extern bool DestroyIcon(nint hIcon);
+
     public static Icon GetIconByExtencion(string ext)
     {
         var assocKey = Registry.ClassesRoot.OpenSubKey(ext);
@@ -66,10 +69,15 @@ public class IconsFiles
                         var modules = Assembly.GetCallingAssembly().GetModules();
 
                         // ExtractIcon returns zero when the file has no icon at that index, which
-                        // falls through to the built-in icon.
+                        // falls through to the built-in icon. The caller gets a copy that owns its
+                        // own handle, so the extracted one is destroyed at once.
                         var hIcon = ExtractIcon(Marshal.GetHINSTANCE(modules[0]), file, index);
                         if (hIcon != IntPtr.Zero)
-                            return Icon.FromHandle(hIcon);
+                        {
+                            var icon = (Icon)Icon.FromHandle(hIcon).Clone();
+                            DestroyIcon(hIcon);
+                            return icon;
+                        }
                     }
                 }
             }
@@ -77,6 +85,8 @@ public class IconsFiles
 
         // Reached whenever any lookup step finds nothing.
         var hIcon2 = Properties.Resources.Undefined.GetHicon();
-        return Icon.FromHandle(hIcon2);
+        var icon2 = (Icon)Icon.FromHandle(hIcon2).Clone();
+        DestroyIcon(hIcon2);
+        return icon2;
     }
 }

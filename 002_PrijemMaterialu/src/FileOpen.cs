@@ -62,6 +62,7 @@ namespace PrijemMaterialu
                 // fit; a taller icon grows the row to its height plus 10.
                 if (icon.Height + 10 > 55) Height = icon.Height + 10;
                 else Height = 55;
+                icon.Dispose();
 
                 Width = 490;
 
@@ -93,7 +94,15 @@ namespace PrijemMaterialu
                         break;
                     case "Smazat":
                         if (MessageBox.Show("Opravdu chcete smazat vybraný soubor?", "Mazání souboru",
-                            MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes) File.Delete(fileName);
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                        {
+                            // A file still open elsewhere can't be deleted; that is reported.
+                            try { File.Delete(fileName); }
+                            catch (Exception)
+                            {
+                                MessageBox.Show("Soubor se nepodařilo smazat!", "Chyba mazání", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
+                        }
 
                         // The list is rebuilt even when the user answers No, so the row is
                         // replaced by a fresh one in both cases.
@@ -118,9 +127,13 @@ namespace PrijemMaterialu
                 else brush = new SolidBrush(Color.Black);
 
                 g.DrawString(Path.GetFileName(fileName), font, brush, 60, 5);
+                font.Dispose();
                 font = new Font("Verdana", 8);
                 g.DrawString("Staženo: " + stazeno.ToString(), font, brush, 60, 20);
                 g.DrawString("Naposledy otevřeno: " + lastOpen.ToString(), font, brush, 60, 35);
+                font.Dispose();
+                brush.Dispose();
+                icon.Dispose();
 
             }
             protected override void OnClick(EventArgs e)
@@ -236,6 +249,8 @@ namespace PrijemMaterialu
 
                     SizeF siz = g.MeasureString("Žádné soubory", font);
                     g.DrawString("Žádné soubory", font, brush, (Width - siz.Width) / 2, (Height - siz.Height) / 2);
+                    font.Dispose();
+                    brush.Dispose();
                 }
             }
         }

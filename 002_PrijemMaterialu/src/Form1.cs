@@ -66,9 +66,9 @@ namespace PrijemMaterialu
                     throw new PredmetyLoadException("Nepodařilo se načíst předměty.", e.Error);
 
                 Boolean novySeznam;
-                if (Setup.VybranePredmety == null)
+                // A first start that has no subjects yet takes the service's as a new list.
+                if (Setup.FirstStart && Setup.VybranePredmety.Count == 0)
                 {
-                    Setup.VybranePredmety = new PredmetCollection();
                     Setup.VybranePredmety.NovePredmety(e.Result);
                     novySeznam = true;
                 }

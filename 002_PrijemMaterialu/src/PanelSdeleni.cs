@@ -46,10 +46,10 @@ namespace PrijemMaterialu
             get { return isNew; }
             set 
             {
-                // The stored flag is never updated here, so the colour is chosen from the old
-                // value.
+                // The flag is stored first, so the colour is chosen from the new value.
                 if (isNew != value)
                 {
+                    isNew = value;
                     if (isNew && !isActive) BackColor = Color.FromArgb(255, 215, 215);
                     else if(!isNew && !isActive) BackColor = SystemColors.Window;
                 }
@@ -135,6 +135,7 @@ namespace PrijemMaterialu
             int index2 = 0;//--> tagy pro stylování textu<--
             int index3 = 0;
 
+            font.Dispose();
             font = new Font("Tahoma",8, GraphicsUnit.Point);
             int tagIndex = 0;
             bool isBold = false;
@@ -301,6 +302,7 @@ namespace PrijemMaterialu
                             txt = txt.Remove(0, index2 + tagIndex);
 
                             //--> vytvoreni noveho Fontu <--
+                            font.Dispose();
                             font = new Font("Tahoma", 8, fontStyle, GraphicsUnit.Point);
                             tmpBrush = fontBrush;
 
@@ -332,6 +334,8 @@ namespace PrijemMaterialu
                 }
                 y += 14;
             }
+            font.Dispose();
+            fontHeading.Dispose();
         }
 
         /// <summary>
@@ -350,7 +354,9 @@ namespace PrijemMaterialu
         {
             #region vypocet poctu znaku
             //--> vypocet poctu znaku na radek <--
-            int[] pocetZnakuRadku = new int[50];
+            // Every line holds at least one character, so there are never more lines than
+            // characters.
+            int[] pocetZnakuRadku = new int[sdeleni.Length];
             string str = VymazHTMLZnaky(sdeleni);
             Graphics g = CreateGraphics();
             Font font = new Font("Tahoma", 8, GraphicsUnit.Point);
@@ -367,6 +373,7 @@ namespace PrijemMaterialu
             while (str.Length != 0)
             {
                 tmp = 0;
+                lastIndexOf = 0;
                 do
                 {
                     tmp = str.IndexOf(' ', tmp);
@@ -387,6 +394,8 @@ namespace PrijemMaterialu
                     }
                 }
                 while (size.Width <= sizeUntil.Width);
+                // A first word wider than the limit makes a line of its own.
+                if (lastIndexOf == 0) lastIndexOf = tmp;
                 // lastIndexOf includes the trailing space, so the next line starts at the
                 // following word.
                 pocetZnakuRadku[radku++] = lastIndexOf;
@@ -395,6 +404,7 @@ namespace PrijemMaterialu
             this.radku = new int[radku];
             Array.Copy(pocetZnakuRadku, this.radku, radku);
             g.Dispose();
+            font.Dispose();
             #endregion
         }
 
@@ -441,6 +451,7 @@ namespace PrijemMaterialu
 
                 size = g.MeasureString(VymazHTMLZnaky(sdeleni), font,
                 600);
+                font.Dispose();
             }
             // The 28 pixels leave room for the header line and the margins around the text.
             int i = 28 + (int)size.Height;

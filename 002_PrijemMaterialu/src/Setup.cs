@@ -43,8 +43,9 @@ namespace PrijemMaterialu
             if (File.Exists(path) == false)
             {
                 // With no file, only these fields get defaults and the method returns. The
-                // semester, subject list and view times keep whatever they held, and no subject
-                // list is created.
+                // semester and view times keep whatever they held, and the subject list starts
+                // empty, as a file without subjects leaves it.
+                predmety = new PredmetCollection();
                 aktualniAdresar = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 mainFormLeft = 10;
                 mainFormTop = 10;
@@ -357,12 +358,15 @@ namespace PrijemMaterialu
                     registryKey.DeleteValue("PrijemMaterialu");
                 }
             }
+            registryKey.Close();
         }
 
         public static Boolean GetStartWithWindows()
         {
-            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // Only read, so the key is opened read-only, as any user may.
+            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             String value = (String)registryKey.GetValue("PrijemMaterialu");
+            registryKey.Close();
 
             // An absent or empty value counts as not starting with Windows.
             return String.IsNullOrEmpty(value) == false;
