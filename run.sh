@@ -3,7 +3,7 @@
 # bash run.sh start : builds and starts the program against the brasanex stand-in with its sample data.
 set -euo pipefail
 cd "$(dirname "$0")"
-PORT=8741   # the address in 002_PrijemMaterialu/src/app.config
+PORT=8741   # the address in PrijemMaterialu/app.config
 export MONO_IOMAP=all
 # Mono's registry lacks the Run key that Windows always has (Setup.SetStartWithWindows opens it).
 mkdir -p /etc/mono/registry/LocalMachine/software/microsoft/windows/currentversion/run
@@ -29,9 +29,9 @@ case "${1:-}" in
     dotnet test tests -c Release
     ;;
   start)
-    dotnet build -c Release 002_PrijemMaterialu/src
+    dotnet build -c Release PrijemMaterialu
     stand_in stubs/brasanex/data.xml
-    mono 002_PrijemMaterialu/src/bin/Release/net48/PrijemMaterialu.exe
+    mono PrijemMaterialu/bin/Release/net48/PrijemMaterialu.exe
     ;;
   *) echo "usage: bash run.sh test|start" >&2; exit 2 ;;
 esac

@@ -10,7 +10,7 @@ namespace PrijemMaterialu.Tests
     /// </summary>
     public class IconsFilesTest
     {
-        static readonly string Ikona = Ui.Koren("002_PrijemMaterialu/src/Resources/jpg1.ico");
+        static readonly string Ikona = Ui.Koren("PrijemMaterialu/Resources/jpg1.ico");
 
         static Size Velikost(string pripona)
         {
