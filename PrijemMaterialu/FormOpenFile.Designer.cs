@@ -10,8 +10,8 @@ namespace PrijemMaterialu
         private System.ComponentModel.IContainer components = null;
 
         private FileOpen.InfoOpenFileCollection info;
-        private Button button1;
-        private Button button2;
+        private Button buttonAktualizovat;
+        private Button buttonSmazatSoubory;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -36,8 +36,8 @@ namespace PrijemMaterialu
         private void InitializeComponent()
         {
             this.info = new FileOpen.InfoOpenFileCollection();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonAktualizovat = new System.Windows.Forms.Button();
+            this.buttonSmazatSoubory = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // info
@@ -49,25 +49,25 @@ namespace PrijemMaterialu
             this.info.Size = new System.Drawing.Size(510, 300);
             this.info.TabIndex = 0;
             // 
-            // button1
+            // buttonAktualizovat
             // 
-            this.button1.Location = new System.Drawing.Point(10, 317);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Aktualizovat";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonAktualizovat.Location = new System.Drawing.Point(10, 317);
+            this.buttonAktualizovat.Name = "buttonAktualizovat";
+            this.buttonAktualizovat.Size = new System.Drawing.Size(75, 23);
+            this.buttonAktualizovat.TabIndex = 1;
+            this.buttonAktualizovat.Text = "Aktualizovat";
+            this.buttonAktualizovat.UseVisualStyleBackColor = true;
+            this.buttonAktualizovat.Click += new System.EventHandler(this.buttonAktualizovat_Click);
             // 
-            // button2
+            // buttonSmazatSoubory
             // 
-            this.button2.Location = new System.Drawing.Point(91, 317);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(93, 23);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "Smazat soubory";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonSmazatSoubory.Location = new System.Drawing.Point(91, 317);
+            this.buttonSmazatSoubory.Name = "buttonSmazatSoubory";
+            this.buttonSmazatSoubory.Size = new System.Drawing.Size(93, 23);
+            this.buttonSmazatSoubory.TabIndex = 2;
+            this.buttonSmazatSoubory.Text = "Smazat soubory";
+            this.buttonSmazatSoubory.UseVisualStyleBackColor = true;
+            this.buttonSmazatSoubory.Click += new System.EventHandler(this.buttonSmazatSoubory_Click);
             // 
             // FormOpenFile
             // 
@@ -75,8 +75,8 @@ namespace PrijemMaterialu
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(531, 348);
             this.Controls.Add(this.info);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonSmazatSoubory);
+            this.Controls.Add(this.buttonAktualizovat);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -12,7 +12,7 @@ namespace PrijemMaterialu
             InitializeComponent();            
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonAktualizovat_Click(object sender, EventArgs e)
         {
             CreateListFiles();
         }
@@ -30,7 +30,7 @@ namespace PrijemMaterialu
             Setup.ListFilesTop = Top;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonSmazatSoubory_Click(object sender, EventArgs e)
         {
             StringBuilder sb = new StringBuilder();
             if (Directory.Exists(Application.StartupPath + "\\Temp"))
