@@ -142,11 +142,11 @@ namespace PrijemMaterialu
                 
                 // Every child of the parent is cast to InfoOpenFile, so the collection must hold
                 // nothing but rows.
-                InfoOpenFileCollection file = (InfoOpenFileCollection)Parent;
+                InfoOpenFileCollection pan = (InfoOpenFileCollection)Parent;
 
-                for (int i = 0; i < file.Controls.Count; i++)
+                for (int i = 0; i < pan.Controls.Count; i++)
                 {
-                    InfoOpenFile inf = (InfoOpenFile)file.Controls[i];
+                    InfoOpenFile inf = (InfoOpenFile)pan.Controls[i];
                     if (inf.IsActive) inf.IsActive = false;
                 }
                 // Only one row is highlighted at a time: all others are cleared before this one is
@@ -195,9 +195,9 @@ namespace PrijemMaterialu
                 BackColor = Color.White;
                 AutoScroll = true;
             }
-            public void AddOpenFileInfo(FileInfo fileName)
+            public void AddOpenFileInfo(FileInfo fileInfo)
             {
-                InfoOpenFile file = new InfoOpenFile(fileName);
+                InfoOpenFile file = new InfoOpenFile(fileInfo);
                 file.Location = new Point(1, y);
 
                 y += file.Size.Height + 5;
@@ -256,17 +256,17 @@ namespace PrijemMaterialu
         }
 
         private static FormOpenFile form;
-        public static void Open(String fileName)
+        public static void Open(String adresa)
         {
             // Links handed to the shell are opened directly and never saved to Temp.
-            if (ImageLink.IsHTML(fileName))//Je to odkaz pro stahování
+            if (ImageLink.IsHTML(adresa))//Je to odkaz pro stahování
             {
-                System.Diagnostics.Process.Start(fileName);
+                System.Diagnostics.Process.Start(adresa);
                 return;
             }
 
             // Takes the part after the last '/'; a name without '/' is kept whole.
-            String name = fileName.Substring(fileName.LastIndexOf('/') + 1);      
+            String name = adresa.Substring(adresa.LastIndexOf('/') + 1);      
 
             String folder = Application.StartupPath + "\\Temp";
             //Pokud složka Temp neexistuje, vytvod ji
@@ -280,17 +280,17 @@ namespace PrijemMaterialu
                 // Splits at the last dot so "a.b.pdf" becomes "a.b[1].pdf"; a name without a dot
                 // gets the suffix at the end.
                 int dot = name.LastIndexOf('.');
-                String pripona = dot >= 0 ? name.Substring(0, dot) : name;
+                String nameBase = dot >= 0 ? name.Substring(0, dot) : name;
                 String nameExt = dot >= 0 ? name.Substring(dot) : "";
 
                 // Picks the lowest free number, so with "x.pdf" and "x[1].pdf" present the new
                 // file is saved as "x[2].pdf".
                 int i = 1;
-                while (System.IO.File.Exists(folder + "\\" + pripona + "[" + i + "]" + nameExt)) i++;
+                while (System.IO.File.Exists(folder + "\\" + nameBase + "[" + i + "]" + nameExt)) i++;
  
-                name = pripona + "[" + i + "]" + nameExt;
+                name = nameBase + "[" + i + "]" + nameExt;
             }
-            using (FormSaveFile saveInfo = new FormSaveFile(fileName, folder + "\\" + name))
+            using (FormSaveFile saveInfo = new FormSaveFile(adresa, folder + "\\" + name))
             {
                 if (saveInfo.ShowDialog() == DialogResult.Yes)
                 {
