@@ -92,7 +92,7 @@ namespace PrijemMaterialu
             Brush brush = Brushes.Black;
 
 
-            int radekIndex = 0;
+            int zacatekTagu = 0;
             int index = 0;
             Font font = new Font("Tahoma",8, GraphicsUnit.Point);
             Font fontHeading = new Font("Tahoma", 8, FontStyle.Bold, 
@@ -132,12 +132,11 @@ namespace PrijemMaterialu
             }
             y += 18;
 
-            int index2 = 0;//--> tagy pro stylování textu<--
-            int index3 = 0;
+            int zacatekHledani = 0;//--> tagy pro stylování textu<--
 
             font.Dispose();
             font = new Font("Tahoma",8, GraphicsUnit.Point);
-            int tagIndex = 0;
+            int delkaTagu = 0;
             bool isBold = false;
             bool isItalic = false;
             bool isUnderline = false;
@@ -153,7 +152,7 @@ namespace PrijemMaterialu
             
             for (index = 0; index < pocetZnakuNaRadku.Length; index++)
             {
-                index3 = 0;
+                zacatekHledani = 0;
                 x = 4;
                 // A line is finished when its remaining character count reaches zero.
                 while (pocetZnakuNaRadku[index] != 0)
@@ -162,93 +161,92 @@ namespace PrijemMaterialu
 
                     // Looks for a tag opener only within the characters still counted for this
                     // line.
-                    index3 = txt.IndexOf('[', index3, Math.Min(pocetZnakuNaRadku[index], txt.Length - index3));
-                    if (index3 >= 0)
+                    zacatekHledani = txt.IndexOf('[', zacatekHledani, Math.Min(pocetZnakuNaRadku[index], txt.Length - zacatekHledani));
+                    if (zacatekHledani >= 0)
                     {
                         #region hledani tagu
                         // The count of 5 gives a window starting at the bracket, so a match here
-                        // begins at index3 or a character or two after it.
-                        if ((radekIndex = Hledej(txt, "[b]", index3, 5)) >= 0)
+                        // begins at zacatekHledani or a character or two after it.
+                        if ((zacatekTagu = Hledej(txt, "[b]", zacatekHledani, 5)) >= 0)
                         {
                             nasel = true;
                             isBold = true;
-                            tagIndex = 3;
+                            delkaTagu = 3;
                         }
-                        else if ((radekIndex = Hledej(txt, "[i]", index3, 5)) >= 0)
+                        else if ((zacatekTagu = Hledej(txt, "[i]", zacatekHledani, 5)) >= 0)
                         {
                             nasel = true;
                             isItalic = true;
-                            tagIndex = 3;
+                            delkaTagu = 3;
                         }
-                        else if ((radekIndex = Hledej(txt, "[u]", index3, 5)) >= 0)
+                        else if ((zacatekTagu = Hledej(txt, "[u]", zacatekHledani, 5)) >= 0)
                         {
                             nasel = true;
                             isUnderline = true;
-                            tagIndex = 3;
+                            delkaTagu = 3;
                         }
-                        else if ((radekIndex = Hledej(txt, "[/b]", index3, 4)) >= 0)
+                        else if ((zacatekTagu = Hledej(txt, "[/b]", zacatekHledani, 4)) >= 0)
                         {
                             nasel = true;
                             isBold = false;
-                            tagIndex = 4;
+                            delkaTagu = 4;
                         }
-                        else if ((radekIndex = Hledej(txt, "[/i]", index3, 4)) >= 0)
+                        else if ((zacatekTagu = Hledej(txt, "[/i]", zacatekHledani, 4)) >= 0)
                         {
                             nasel = true;
                             isItalic = false;
-                            tagIndex = 4;
+                            delkaTagu = 4;
                         }
-                        else if ((radekIndex = Hledej(txt, "[/u]", index3, 4)) >= 0)
+                        else if ((zacatekTagu = Hledej(txt, "[/u]", zacatekHledani, 4)) >= 0)
                         {
                             nasel = true;
                             isUnderline = false;
-                            tagIndex = 4;
+                            delkaTagu = 4;
                         }
-                        else if ((radekIndex = Hledej(txt, "[color=", index3, 7)) >= 0) //barva
+                        else if ((zacatekTagu = Hledej(txt, "[color=", zacatekHledani, 7)) >= 0) //barva
                         {
                             nasel = true;
                             isColor = true;
                             // For "[color=red/]" the name runs from after "[color=" up to "/]";
                             // the tag length is 3 + 9 = 12 characters.
-                            int i = radekIndex + 7;
+                            int i = zacatekTagu + 7;
                             int j = txt.IndexOf("/]", i);
                             color = txt.Substring(i, j - i);
-                            tagIndex = j - i + 9;
+                            delkaTagu = j - i + 9;
                         }
-                        else if ((radekIndex = Hledej(txt, "[url=", index3, 5)) >= 0) //url
+                        else if ((zacatekTagu = Hledej(txt, "[url=", zacatekHledani, 5)) >= 0) //url
                         {
                             nasel = true;
                             isUrl = true;
-                            int i = radekIndex + 5;
+                            int i = zacatekTagu + 5;
                             int j = txt.IndexOf("/]", i);
-                            string url = txt.Substring(i, j - i);
                             // For "[url=x/]" the tag length is 1 + 7 = 8 characters.
-                            tagIndex = j - i + 7;
+                            delkaTagu = j - i + 7;
                         }
-                        else if ((radekIndex = Hledej(txt, "[/color]", index3, 8)) >= 0) //konec barvy
+                        else if ((zacatekTagu = Hledej(txt, "[/color]", zacatekHledani, 8)) >= 0) //konec barvy
                         {
                             nasel = true;
                             isColor = false;
-                            tagIndex = 8;
+                            delkaTagu = 8;
                         }
-                        else if ((radekIndex = Hledej(txt, "[/url]", index3, 6)) >= 0) //konec url
+                        else if ((zacatekTagu = Hledej(txt, "[/url]", zacatekHledani, 6)) >= 0) //konec url
                         {
                             nasel = true;
                             isUrl = false;
-                            tagIndex = 6;
+                            delkaTagu = 6;
                         }
                         else
                         {
                             // A bracket that opens no known tag is stepped over and drawn as plain
                             // text.
-                            index3++;
+                            zacatekHledani++;
                         }
                         #endregion
 
                         if (nasel) //--> pokud bylo najdeno formatovani <--
                         {
                             //--> text<--
-                            string text = txt.Substring(0, radekIndex);
+                            string text = txt.Substring(0, zacatekTagu);
                             //--> styl fontu<--
                             FontStyle fontStyle = FontStyle.Regular;
                             Brush fontBrush = Brushes.Black;
@@ -268,7 +266,6 @@ namespace PrijemMaterialu
                             }
 
                             tmpStyle = font.Style;
-                            index2 = radekIndex;
 
 
                             //--> rectangle pro vypocitani zobrazeneho textu <--
@@ -277,7 +274,7 @@ namespace PrijemMaterialu
                             {
                                 CharacterRange[] ranges = 
                                     { 
-                                        new CharacterRange(0, index2) 
+                                        new CharacterRange(0, zacatekTagu) 
                                     };    
                                 StringFormat format = new StringFormat();    
                                 format.FormatFlags =    StringFormatFlags.MeasureTrailingSpaces; 
@@ -299,7 +296,7 @@ namespace PrijemMaterialu
                                 x += rectangle.Width;
                             }
                             //--> posunuti pocatku o velikost textu <--
-                            txt = txt.Remove(0, index2 + tagIndex);
+                            txt = txt.Remove(0, zacatekTagu + delkaTagu);
 
                             //--> vytvoreni noveho Fontu <--
                             font.Dispose();
@@ -308,8 +305,8 @@ namespace PrijemMaterialu
 
                             // Only the visible characters are subtracted; tag characters were
                             // never counted in the line lengths.
-                            pocetZnakuNaRadku[index] -= index2;
-                            index3 = 0;
+                            pocetZnakuNaRadku[index] -= zacatekTagu;
+                            zacatekHledani = 0;
 
                         }
                     }
@@ -454,9 +451,7 @@ namespace PrijemMaterialu
                 font.Dispose();
             }
             // The 28 pixels leave room for the header line and the margins around the text.
-            int i = 28 + (int)size.Height;
-
-            return i;
+            return 28 + (int)size.Height;
         }
 
         private void VytvorMenuOdkazu()
