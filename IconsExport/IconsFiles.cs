@@ -84,9 +84,9 @@ public class IconsFiles
         }
 
         // Reached whenever any lookup step finds nothing.
-        var hIcon2 = Properties.Resources.Undefined.GetHicon();
-        var icon2 = (Icon)Icon.FromHandle(hIcon2).Clone();
-        DestroyIcon(hIcon2);
-        return icon2;
+        var hUndefined = Properties.Resources.Undefined.GetHicon();
+        var undefinedIcon = (Icon)Icon.FromHandle(hUndefined).Clone();
+        DestroyIcon(hUndefined);
+        return undefinedIcon;
     }
 }
