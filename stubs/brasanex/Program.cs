@@ -30,11 +30,11 @@ public class Service(IHttpContextAccessor http)
     public static string DataPath;
 
     static XElement Load() => XDocument.Load(DataPath).Root;
-    static string A(XElement e, string name) => (string)e.Attribute(name) ?? "";
-    static DateTime D(string s) => XmlConvert.ToDateTime(s, XmlDateTimeSerializationMode.Unspecified);
+    static string Attr(XElement e, string name) => (string)e.Attribute(name) ?? "";
+    static DateTime ParseDate(string s) => XmlConvert.ToDateTime(s, XmlDateTimeSerializationMode.Unspecified);
 
     static XElement Semestr(string nazev) =>
-        Load().Elements("semestr").FirstOrDefault(s => A(s, "nazev") == nazev)
+        Load().Elements("semestr").FirstOrDefault(s => Attr(s, "nazev") == nazev)
         ?? throw new ArgumentException("Neznámý semestr: " + nazev);
 
     static DataTable Table(string name, params string[] columns)
@@ -56,17 +56,17 @@ public class Service(IHttpContextAccessor http)
     public string GetCurentSemestr()
     {
         var today = DateTime.Today;
-        var begun = Load().Elements("semestr").Where(s => D(A(s, "od")).Date <= today).ToList();
-        var s = begun.FirstOrDefault(s => D(A(s, "do")).Date >= today)
-            ?? begun.OrderByDescending(s => D(A(s, "od"))).FirstOrDefault();
-        return s == null ? "" : A(s, "nazev");
+        var begun = Load().Elements("semestr").Where(s => ParseDate(Attr(s, "od")).Date <= today).ToList();
+        var s = begun.FirstOrDefault(s => ParseDate(Attr(s, "do")).Date >= today)
+            ?? begun.OrderByDescending(s => ParseDate(Attr(s, "od"))).FirstOrDefault();
+        return s == null ? "" : Attr(s, "nazev");
     }
 
     [OperationContract(Action = "http://tempuri.org/GetPredmety")]
     public DataTable GetPredmety(string semestr)
     {
         var t = Table("Predmety", "Nazev");
-        foreach (var p in Semestr(semestr).Elements("predmet")) t.Rows.Add(A(p, "nazev"));
+        foreach (var p in Semestr(semestr).Elements("predmet")) t.Rows.Add(Attr(p, "nazev"));
         return Done(t);
     }
 
@@ -78,10 +78,10 @@ public class Service(IHttpContextAccessor http)
         var t = Table("Materialy", "Nazev", "Predmet", "Kategorie", "Podrobnosti", "Autor", "Soubor", "Semestr", "ExtCesta", "Datum:");
         foreach (var m in s.Elements("material"))
         {
-            var ext = A(m, "adresa");
-            if (ext == "" && A(m, "soubor") != "") ext = $"{req.Scheme}://{req.Host}/materialy/{A(m, "soubor")}";
-            t.Rows.Add(A(m, "nazev"), A(m, "predmet"), A(m, "kategorie"), A(m, "podrobnosti"), A(m, "autor"),
-                A(m, "soubor"), A(s, "nazev"), ext, D(A(m, "datum")));
+            var ext = Attr(m, "adresa");
+            if (ext == "" && Attr(m, "soubor") != "") ext = $"{req.Scheme}://{req.Host}/materialy/{Attr(m, "soubor")}";
+            t.Rows.Add(Attr(m, "nazev"), Attr(m, "predmet"), Attr(m, "kategorie"), Attr(m, "podrobnosti"),
+                Attr(m, "autor"), Attr(m, "soubor"), Attr(s, "nazev"), ext, ParseDate(Attr(m, "datum")));
         }
         return Done(t);
     }
@@ -92,8 +92,8 @@ public class Service(IHttpContextAccessor http)
         var t = Table("Sdeleni", "Sdeleni", "Predmet", "CasUkonceni:", "Datum:");
         foreach (var n in Load().Elements("sdeleni"))
         {
-            var konec = n.Attribute("konec") == null ? DateTime.MaxValue : D(A(n, "konec"));
-            if (konec >= DateTime.Now) t.Rows.Add(n.Value, A(n, "predmet"), konec, D(A(n, "datum")));
+            var konec = n.Attribute("konec") == null ? DateTime.MaxValue : ParseDate(Attr(n, "konec"));
+            if (konec >= DateTime.Now) t.Rows.Add(n.Value, Attr(n, "predmet"), konec, ParseDate(Attr(n, "datum")));
         }
         return Done(t);
     }
